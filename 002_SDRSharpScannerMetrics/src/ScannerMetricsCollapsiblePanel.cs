@@ -136,6 +136,9 @@ namespace SDRSharp.ScannerMetrics
                 }
 
                 _queueTimer.Elapsed += QueueTimerElapsed;
+                // Elapsed runs on the panel's thread, so the worker reports its records there, one
+                // at a time.
+                _queueTimer.SynchronizingObject = this;
 
                 _queueMgr.WorkerReportsProgress = true;
                 _queueMgr.ProgressChanged += QueueMgrProgressChanged;
@@ -239,7 +242,7 @@ namespace SDRSharp.ScannerMetrics
                     // the times.
                     Common.Cmd.Parameters.AddWithValue("@start", rec.ActivityStart.ToString("s"));
                     Common.Cmd.Parameters.AddWithValue("@end", rec.ActivityEnd.ToString("s"));
-                    Common.Cmd.Parameters.AddWithValue("@seconds", Convert.ToDecimal(paTime.Seconds + paTime.Milliseconds / 1000m));
+                    Common.Cmd.Parameters.AddWithValue("@seconds", Convert.ToDecimal((int)paTime.TotalSeconds + paTime.Milliseconds / 1000m));
 
                     Common.Cmd.ExecuteNonQuery();
 
@@ -317,6 +320,7 @@ namespace SDRSharp.ScannerMetrics
                     // After deletion, control falls through to create a fresh database.
                     File.Delete(fileName);
                     Directory.Delete(Common.DbPath);
+                    Directory.CreateDirectory(Common.DbPath);
                 }
 
                 // No tables, this must be a new database
@@ -482,6 +486,7 @@ namespace SDRSharp.ScannerMetrics
                     _appInfo = new ToolTip();
                     // The tooltip is shown for 5000 ms.
                     _appInfo.Show(appInfo, this, new Point(groupMetrics.Width, 20), 5000);
+                    _appInfoReset.Start();
                 }
             }
 
