@@ -151,14 +151,14 @@ namespace SDRSFreqMgrTools
 			try
 			{
 				// Create a FileHelperEngine object to 
-				// handle records of type FreqRecordImport
-				FileHelperEngine engine = new FileHelperEngine(typeof(FreqRecordImport));
-				FreqRecordImport[] res = null;
+				// handle records of type FreqRecordExport
+				FileHelperEngine engine = new FileHelperEngine(typeof(FreqRecordExport));
+				FreqRecordExport[] res = null;
 				
 				//	Read the CSV file
 				try
 				{
-					res = (FreqRecordImport[])engine.ReadFile(_csvFile);
+					res = (FreqRecordExport[])engine.ReadFile(_csvFile);
 				}
 				catch (Exception ex)
 				{
@@ -198,7 +198,7 @@ namespace SDRSFreqMgrTools
 						cmd = new SQLiteCommand("delete from Data", _cn);
 						cmd.ExecuteNonQuery();
 						
-						foreach (FreqRecordImport r in res)
+						foreach (FreqRecordExport r in res)
 						{
 							// Each frequency is filed under the group named by its Service value.
 							_groupName = r.Service;

@@ -15,7 +15,6 @@ namespace Host
         [STAThread]
         public static void Main()
         {
-            Application.EnableVisualStyles();
             var form = new MainForm();
             var plugin = new ScannerMetricsPlugin();
             plugin.Initialize(form);
