@@ -1,6 +1,7 @@
 #region Using
 
 using System;
+using System.Data;
 using System.Data.SQLite;
 using System.IO;
 
@@ -41,6 +42,21 @@ namespace SDRSharp.ScannerMetrics
             var conn = new SQLiteConnection(string.Format("Data Source={0};Version=3;", Path.Combine(DbPath, DbFileName)));
             conn.Open();
             return conn;
+        }
+
+        /// <summary>
+        /// The rows of a report's query, read on a connection of its own that is closed after.
+        /// </summary>
+        public static DataTable GetTable(string sql, params SQLiteParameter[] parameters)
+        {
+            using (var conn = GetSqlConnection())
+            {
+                var adapter = new SQLiteDataAdapter(sql, conn);
+                adapter.SelectCommand.Parameters.AddRange(parameters);
+                var table = new DataTable();
+                adapter.Fill(table);
+                return table;
+            }
         }
     }
 }

@@ -1,8 +1,6 @@
 #region Using
 
 using System;
-using System.Data;
-using System.Data.SQLite;
 using System.Windows.Forms;
 
 #endregion
@@ -21,13 +19,7 @@ namespace SDRSharp.ScannerMetrics
 
         private void ReportLoad(object sender, EventArgs e)
         {
-            // Disposing the connection closes it.
-            using (var conn = Common.GetSqlConnection())
-            {
-                var table = new DataTable();
-                new SQLiteDataAdapter("select Frequency, count(*) as Records from Data group by Frequency order by Records desc", conn).Fill(table);
-                reportGrid.DataSource = table;
-            }
+            reportGrid.DataSource = Common.GetTable("select Frequency, count(*) as Records from Data group by Frequency order by Records desc");
         }
     }
 }

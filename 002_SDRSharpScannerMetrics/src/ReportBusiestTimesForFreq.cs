@@ -22,30 +22,17 @@ namespace SDRSharp.ScannerMetrics
 
         private void ReportLoad(object sender, EventArgs e)
         {
-            using (var conn = Common.GetSqlConnection())
+            foreach (DataRow row in Common.GetTable("select distinct Frequency from Data order by Frequency").Rows)
             {
-                var cmd = new SQLiteCommand("select distinct Frequency from Data order by Frequency", conn);
-                using (var reader = cmd.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        frequencyDropDown.Items.Add(reader.GetString(0));
-                    }
-                }
+                frequencyDropDown.Items.Add(row[0]);
             }
         }
 
         private void FrequencyDropDownSelectedIndexChanged(object sender, EventArgs e)
         {
             // Start is stored in the "s" format, so strftime reads its hour.
-            using (var conn = Common.GetSqlConnection())
-            {
-                var adapter = new SQLiteDataAdapter("select strftime('%H', Start) as Hour, count(*) as Records, sum(Seconds) as Seconds from Data where Frequency = @frequency group by Hour order by Records desc, Seconds desc", conn);
-                adapter.SelectCommand.Parameters.AddWithValue("@frequency", frequencyDropDown.SelectedItem);
-                var table = new DataTable();
-                adapter.Fill(table);
-                reportGrid.DataSource = table;
-            }
+            reportGrid.DataSource = Common.GetTable("select strftime('%H', Start) as Hour, count(*) as Records, sum(Seconds) as Seconds from Data where Frequency = @frequency group by Hour order by Records desc, Seconds desc",
+                new SQLiteParameter("@frequency", frequencyDropDown.SelectedItem));
         }
     }
 }
