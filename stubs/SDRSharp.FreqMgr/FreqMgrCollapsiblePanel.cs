@@ -46,7 +46,7 @@ namespace SDRSharp.FreqMgr
                                       ActivityStart = _activityStart,
                                       ActivityEnd = DateTime.Now,
                                       Frequency = _frequency.Text,
-                                      Delay = (int) _delay.Value
+                                      Delay = int.Parse(_delay.Text)
                                   });
             }
         }
