@@ -19,7 +19,7 @@ namespace SDRSharp.ScannerMetrics
 
         private void ReportLoad(object sender, EventArgs e)
         {
-            reportGrid.DataSource = Common.GetTable("select Frequency, sum(Seconds) as Seconds from Data group by Frequency order by Seconds desc");
+            reportGrid.DataSource = Common.GetTable("select Frequency, total(Seconds) as Seconds from Data group by Frequency order by Seconds desc");
         }
     }
 }

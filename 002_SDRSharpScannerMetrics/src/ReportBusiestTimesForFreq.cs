@@ -31,7 +31,7 @@ namespace SDRSharp.ScannerMetrics
         private void FrequencyDropDownSelectedIndexChanged(object sender, EventArgs e)
         {
             // Start is stored in the "s" format, so strftime reads its hour.
-            reportGrid.DataSource = Common.GetTable("select strftime('%H', Start) as Hour, count(*) as Records, sum(Seconds) as Seconds from Data where Frequency = @frequency group by Hour order by Records desc, Seconds desc",
+            reportGrid.DataSource = Common.GetTable("select strftime('%H', Start) as Hour, count(*) as Records, total(Seconds) as Seconds from Data where Frequency = @frequency group by Hour order by Records desc, Seconds desc",
                 new SQLiteParameter("@frequency", frequencyDropDown.SelectedItem));
         }
     }
