@@ -145,6 +145,14 @@ namespace Tests
                     plugin.Initialize(form);
                     form.Controls.Add(plugin.GuiControl);
                     form.Show();
+
+                    // Ctrl-Alt-I, as the panel gets it.
+                    var keys = new object[] { Message.Create(form.Handle, 0x0104, IntPtr.Zero, IntPtr.Zero), Keys.Control | Keys.Alt | Keys.I };
+                    typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plugin.GuiControl, keys);
+                    var tip = typeof(ScannerMetricsCollapsiblePanel).GetField("_appInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin.GuiControl);
+                    var window = (Control) typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip);
+                    Assert.True(window.Visible);
+                    Assert.Contains("Database: ", window.Text);
                 }
             });
             Assert.StartsWith("An error occurred.  The error was: \n\rThe Frequency Manager plugin could not be found.", messages.Last());

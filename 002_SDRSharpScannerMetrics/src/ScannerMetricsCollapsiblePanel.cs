@@ -486,7 +486,7 @@ namespace SDRSharp.ScannerMetrics
                     _appInfo = new ToolTip();
                     // The tooltip is shown for 5000 ms.
                     _appInfo.Show(appInfo, this, new Point(groupMetrics.Width, 20), 5000);
-                    _appInfoReset.Start();
+                    _appInfoReset?.Start();
                 }
             }
 
