@@ -76,15 +76,20 @@ namespace Tests
             var db = FreqMgrDb(Insert + Row + Insert + "(162400000,162400000,'WX','NFM','','','Weather',0,0,'Blackman-Harris',12500,400,0,50,600,'','',1,0);");
             var csv = Path.GetTempFileName();
 
+            var exported = new[]
+                           {
+                               "145500000,145500000,\"Calling, ch\",\"NFM\",\"\",\"\",\"Amateur\",0,0,\"Blackman-Harris\",12500,400,1,50,600,\"n\",\"2013-01-05T10:20:30\",0,1",
+                               "162400000,162400000,\"WX\",\"NFM\",\"\",\"\",\"Weather\",0,0,\"Blackman-Harris\",12500,400,0,50,600,\"\",\"\",1,0"
+                           };
             Assert.Empty(Start(new Export(), "dbFileTextBox", db, csv));
-            Assert.Equal(new[]
-                         {
-                             "145500000,145500000,\"Calling, ch\",\"NFM\",\"\",\"\",\"Amateur\",0,0,\"Blackman-Harris\",12500,400,1,50,600,\"n\",\"2013-01-05T10:20:30\",0,1",
-                             "162400000,162400000,\"WX\",\"NFM\",\"\",\"\",\"Weather\",0,0,\"Blackman-Harris\",12500,400,0,50,600,\"\",\"\",1,0"
-                         }, File.ReadAllLines(csv));
+            Assert.Equal(exported, File.ReadAllLines(csv));
 
+            // Nothing to export, or no Data table to read, leaves the file already there as it was.
             Assert.Equal(new[] { "The database has no frequencies to export" },
                 Start(new Export(), "dbFileTextBox", FreqMgrDb(""), csv));
+            Assert.StartsWith("The database could not be read: ",
+                Start(new Export(), "dbFileTextBox", Path.GetTempFileName(), csv).Single());
+            Assert.Equal(exported, File.ReadAllLines(csv));
         }
 
         [Fact]
@@ -133,6 +138,8 @@ namespace Tests
             var csv = Path.GetTempFileName();
             File.Delete(csv);
 
+            Assert.Empty(Start(new Converter(), "xmlFileTextBox", xml, csv));
+            // A second run replaces the file rather than adding to it.
             Assert.Empty(Start(new Converter(), "xmlFileTextBox", xml, csv));
             Assert.Equal(new[]
                          {

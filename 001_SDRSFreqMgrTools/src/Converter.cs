@@ -121,6 +121,8 @@ namespace SDRSFreqMgrTools
             {
                 var ds = new DataSet("freqdata");
                  ds.ReadXml(_xmlFile);
+                // Any file already there is replaced, so the appends below start from an empty file.
+                File.Delete(_csvFile);
 
                 var engine = new FileHelperEngine(typeof(FreqRecordConvert));
                 // Only the first table that ReadXml builds is used. Its columns are read by
@@ -159,7 +161,7 @@ namespace SDRSFreqMgrTools
                     {
                         freqConv.ShiftEnabled = 1;
                     }
-                    // Each call appends to the file, so any rows already in it are kept.
+                    // Each call appends one record to the file emptied above.
                     engine.AppendToFile(_csvFile, freqConv);
                     _recs++;
                 }

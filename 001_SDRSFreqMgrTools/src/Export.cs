@@ -64,8 +64,8 @@ namespace SDRSFreqMgrTools
 
         /// <summary>
         /// Exports every row of the Data table to the CSV file. Checks run in order: both paths
-        /// set, database opens, CSV path writable, table not empty. Any failure shows a message and
-        /// stops before anything is written.
+        /// set, database opens, CSV path writable, Data table read and not empty. Any failure shows a
+        /// message and stops before anything is written.
         /// </summary>
         private void ButtonStartClick(object sender, EventArgs e)
         {
@@ -100,17 +100,21 @@ namespace SDRSFreqMgrTools
             // verify the output csv file
             try
             {
-                // Writing and then deleting shows that the path can be created. It also removes
-                // any file already there, so the appends below start from an empty file.
-                var sw = new StreamWriter(_csvFile);
-                sw.WriteLine();
+                // Opening to append shows that the path can be written, and leaves a file already
+                // there as it is. A file that this opening creates is deleted again.
+                var existed = File.Exists(_csvFile);
+                var sw = new StreamWriter(_csvFile, true);
                 sw.Flush();   
                 sw.Close();
-                File.Delete(_csvFile);
+                if (!existed)
+                {
+                    File.Delete(_csvFile);
+                }
 
             }
             catch (Exception exc)
             {
+                conn.Close();
                 MessageBox.Show(string.Format("The CSV file could not be opened: {0}", exc.Message),
                      "Error",
                      MessageBoxButtons.OK,
@@ -127,7 +131,23 @@ namespace SDRSFreqMgrTools
 
             var adapter = new SQLiteDataAdapter(sqlCommand);
             var ds = new DataSet();
-            adapter.Fill(ds);
+            try
+            {
+                adapter.Fill(ds);
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(string.Format("The database could not be read: {0}", exc.Message),
+                     "Error",
+                     MessageBoxButtons.OK,
+                     MessageBoxIcon.Error);
+                return;
+            }
+            finally
+            {
+                sqlCommand.Dispose();
+                conn.Close();
+            }
             if (ds.Tables[0].Rows.Count == 0)
             {
                 MessageBox.Show(
@@ -144,6 +164,8 @@ namespace SDRSFreqMgrTools
             Cursor = Cursors.WaitCursor;
             try
             {
+                // Any file already there is replaced, so the appends below start from an empty file.
+                File.Delete(_csvFile);
                 var engine = new FileHelperEngine(typeof(FreqRecordExport));
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
