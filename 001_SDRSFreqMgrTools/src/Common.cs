@@ -18,11 +18,14 @@ namespace SDRSFreqMgrTools
 		{
 			try
 			{
-				var cmd = new SQLiteCommand("Select Rev from Version", conn);
-				// ExecuteScalar returns the first column of the first row; a missing table, no
-				// rows or a non-numeric Rev throws and falls back to 1.
-				var i = Convert.ToInt32(cmd.ExecuteScalar());               
-				return i;
+				using (var cmd = new SQLiteCommand("Select Rev from Version", conn))
+				{
+					// ExecuteScalar returns the first column of the first row, or null when there
+					// are no rows, which falls back to 1; a missing table or a non-numeric Rev
+					// throws and falls back to 1.
+					var i = Convert.ToInt32(cmd.ExecuteScalar() ?? 1);               
+					return i;
+				}
 			}
 			catch (Exception)
 			{

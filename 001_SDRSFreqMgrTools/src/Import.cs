@@ -114,6 +114,7 @@ namespace SDRSFreqMgrTools
 			int dbVersion = Common.GetDbVersion(_cn);
 			if (dbVersion != 2)
 			{
+				_cn.Close();
 				MessageBox.Show(String.Format("The database is not at version 2."), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -126,12 +127,14 @@ namespace SDRSFreqMgrTools
 				sr.Close();
 				if (String.IsNullOrEmpty(s))
 				{
+					_cn.Close();
 					MessageBox.Show("The CSV file appears to be empty, or the first line is blank","Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
 					return;
 				}
 			}
 			catch (Exception ex)
 			{
+				_cn.Close();
 				MessageBox.Show(string.Format("The CSV file could not be opened: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -139,6 +142,7 @@ namespace SDRSFreqMgrTools
 			DialogResult dr = MessageBox.Show("This operation will delete any frequencies currently in the database.  Are you sure?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 			if (dr == DialogResult.No)
 			{
+				_cn.Close();
 				return;
 			}
 
@@ -274,6 +278,10 @@ namespace SDRSFreqMgrTools
 				status.Text = String.Empty;
 				this.Cursor = Cursors.Default;
 				MessageBox.Show(String.Format("An error occurred: {0}", ex.Message + "\n\r" + ex.StackTrace), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			finally
+			{
+				_cn.Close();
 			}
 		}
 
