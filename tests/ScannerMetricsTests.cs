@@ -43,20 +43,28 @@ namespace Tests
         /// </summary>
         private static List<string> StartHost(Action<MainForm> step, params string[] answers)
         {
+            void Step()
+            {
+                var form = Application.OpenForms.OfType<MainForm>().SingleOrDefault();
+                if (form == null)
+                {
+                    // A message box of the first start may still hold the host back.
+                    Ui.Later(100, Step);
+                    return;
+                }
+                try
+                {
+                    step(form);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+
             return Ui.Run(() =>
             {
-                Ui.Later(500, () =>
-                {
-                    var form = Application.OpenForms.OfType<MainForm>().Single();
-                    try
-                    {
-                        step(form);
-                    }
-                    finally
-                    {
-                        form.Close();
-                    }
-                });
+                Ui.Later(500, Step);
                 Program.Main();
             }, answers);
         }
