@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Host;
 using SDRSharp.FreqMgr;
@@ -123,6 +125,17 @@ namespace Tests
                                              });
         }
 
+        /// <summary>
+        /// Sends Ctrl-Alt-I to the panel, as it gets it, and gives the tooltip's window.
+        /// </summary>
+        private static Control InfoKeys(Control panel)
+        {
+            var keys = new object[] { Message.Create(panel.Handle, 0x0104, IntPtr.Zero, IntPtr.Zero), Keys.Control | Keys.Alt | Keys.I };
+            typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, keys);
+            var tip = typeof(ScannerMetricsCollapsiblePanel).GetField("_appInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+            return (Control) typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip);
+        }
+
         [Fact]
         public void HostStartsThePluginBesideTheFrequencyManager()
         {
@@ -136,6 +149,15 @@ namespace Tests
                 Assert.Equal("1", Shown(form, "queueDepth"));
                 Record(form, false);
                 Ui.WaitFor(() => Shown(form, "nbrProcessed") == "1");
+
+                // Pressed again while it shows, the tooltip still goes when the first press's
+                // six seconds end.
+                var panel = form.Controls.OfType<ScannerMetricsCollapsiblePanel>().Single();
+                InfoKeys(panel);
+                var again = DateTime.Now.AddSeconds(2);
+                Ui.WaitFor(() => DateTime.Now > again);
+                var window = InfoKeys(panel);
+                Ui.WaitFor(() => !window.Visible);
             });
             Assert.Equal(new[] { Created }, messages);
             Assert.Equal(new[] { "145500000" }, Query("select Frequency from Data"));
@@ -154,11 +176,7 @@ namespace Tests
                     form.Controls.Add(plugin.GuiControl);
                     form.Show();
 
-                    // Ctrl-Alt-I, as the panel gets it.
-                    var keys = new object[] { Message.Create(form.Handle, 0x0104, IntPtr.Zero, IntPtr.Zero), Keys.Control | Keys.Alt | Keys.I };
-                    typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plugin.GuiControl, keys);
-                    var tip = typeof(ScannerMetricsCollapsiblePanel).GetField("_appInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin.GuiControl);
-                    var window = (Control) typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip);
+                    var window = InfoKeys(plugin.GuiControl);
                     Assert.True(window.Visible);
                     Assert.Contains("Database: ", window.Text);
                 }
@@ -195,6 +213,7 @@ namespace Tests
                 Raise(form, start.AddMinutes(10), 12.5, "145500000", 2);
                 Assert.Equal("3", Shown(form, "queueDepth"));
 
+                Record(form, false);
                 Ui.WaitFor(() => Shown(form, "nbrProcessed") == "3");
                 Assert.Equal("0", Shown(form, "queueDepth"));
                 Assert.Equal(new[]
@@ -204,9 +223,17 @@ namespace Tests
                                  "145500000 2026-12-14T10:10:00 2026-12-14T10:10:12 10.5"
                              }, Query("select Frequency || ' ' || Start || ' ' || End || ' ' || Seconds from Data order by Id"));
 
+                // The timer's flush is held until after recording stops, as a slow one would be.
+                var panel = form.Controls.OfType<ScannerMetricsCollapsiblePanel>().Single();
+                var worker = (BackgroundWorker) typeof(ScannerMetricsCollapsiblePanel)
+                    .GetField("_queueMgr", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                var release = new ManualResetEvent(false);
+                worker.DoWork += (s, e) => release.WaitOne();
+                Record(form, true);
                 Raise(form, start.AddHours(1), 1, "145500000", 0);
+                Ui.WaitFor(() => Shown(form, "nbrProcessed") == "1");
                 Record(form, false);
-                Ui.WaitFor(() => Shown(form, "nbrProcessed") == "4");
+                release.Set();
             });
             Assert.Equal(new[] { "4" }, Query("select count(*) from Data"));
         }

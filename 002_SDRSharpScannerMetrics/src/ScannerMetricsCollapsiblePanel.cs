@@ -32,9 +32,9 @@ namespace SDRSharp.ScannerMetrics
         private const int WmSyskeydown = 0x0104;
         /// <summary>
         /// Filled on the UI thread by FmFrequencyActivity and drained by the background worker,
-        /// which is handed this same queue rather than a copy.
+        /// which is handed this same queue rather than a copy, so each of its calls takes a lock.
         /// </summary>
-        private readonly Queue _activities = new Queue();
+        private readonly Queue _activities = Queue.Synchronized(new Queue());
         private readonly BackgroundWorker _queueMgr = new BackgroundWorker();
         /// <summary>
         /// AutoReset is off, so each flush runs at most once per 5000 ms tick. The timer is
@@ -151,7 +151,9 @@ namespace SDRSharp.ScannerMetrics
                 {
                     Enabled = false,
                     AutoReset = false,
-                    Interval = 6000
+                    Interval = 6000,
+                    // The tooltip is disposed on the thread that made it.
+                    SynchronizingObject = this
                 };
 
                 _appInfoReset.Elapsed += AppInfoResetElapsed;
@@ -194,13 +196,12 @@ namespace SDRSharp.ScannerMetrics
         }
 
         /// <summary>
-        /// Each call marks one record written: one off the queue depth, one added to the processed
-        /// count.
+        /// Each call marks one record written: the queue depth shows what is still queued, and one
+        /// is added to the processed count.
         /// </summary>
         private void QueueMgrProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            var n = Convert.ToInt32(queueDepth.Text) - 1;
-            queueDepth.Text = n.ToString();
+            queueDepth.Text = _activities.Count.ToString(CultureInfo.InvariantCulture);
 
             // The count is shown with Common.NumericFormat, so group separators must be accepted
             // when reading it back.
@@ -234,17 +235,18 @@ namespace SDRSharp.ScannerMetrics
                         Common.Conn = Common.GetSqlConnection();
                     }
                     
-                    Common.Cmd = new SQLiteCommand("insert into Data (Frequency,Start,End,Seconds) values (@frequency,@start,@end,@seconds)",
+                    var cmd = new SQLiteCommand("insert into Data (Frequency,Start,End,Seconds) values (@frequency,@start,@end,@seconds)",
                         Common.Conn);
 
-                    Common.Cmd.Parameters.AddWithValue("@frequency", rec.Frequency);
+                    cmd.Parameters.AddWithValue("@frequency", rec.Frequency);
                     // The "s" format is sortable, so stored start and end text orders the same as
                     // the times.
-                    Common.Cmd.Parameters.AddWithValue("@start", rec.ActivityStart.ToString("s"));
-                    Common.Cmd.Parameters.AddWithValue("@end", rec.ActivityEnd.ToString("s"));
-                    Common.Cmd.Parameters.AddWithValue("@seconds", Convert.ToDecimal((int)paTime.TotalSeconds + paTime.Milliseconds / 1000m));
+                    cmd.Parameters.AddWithValue("@start", rec.ActivityStart.ToString("s"));
+                    cmd.Parameters.AddWithValue("@end", rec.ActivityEnd.ToString("s"));
+                    cmd.Parameters.AddWithValue("@seconds", Convert.ToDecimal((int)paTime.TotalSeconds + paTime.Milliseconds / 1000m));
 
-                    Common.Cmd.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
+                    cmd.Dispose();
 
                     // The argument is ignored; each report stands for one inserted row.
                     worker.ReportProgress(0);
@@ -397,11 +399,15 @@ namespace SDRSharp.ScannerMetrics
 
         private void RecordButtonCheckedChanged(object sender, EventArgs e)
         {
-            // On stop, the timer halts and one last flush writes whatever is still queued.
+            // On stop, the timer halts and one last flush writes whatever is still queued. A flush
+            // still running writes it instead.
             if (!recordButton.Checked)
             {
                 _queueTimer.Stop();
-                _queueMgr.RunWorkerAsync(_activities);
+                if (!_queueMgr.IsBusy)
+                {
+                    _queueMgr.RunWorkerAsync(_activities);
+                }
                 recordingIndicator.Visible = false;
 
                 recordButton.Text = "Start Recording";
@@ -433,8 +439,10 @@ namespace SDRSharp.ScannerMetrics
 
             // Removes all rows but keeps the Data table, so recording can resume without
             // recreating the database.
-            Common.Cmd = new SQLiteCommand("delete from Data", Common.Conn);
-            Common.Cmd.ExecuteNonQuery();
+            using (var cmd = new SQLiteCommand("delete from Data", Common.Conn))
+            {
+                cmd.ExecuteNonQuery();
+            }
 
             MessageBox.Show("All data has been deleted", "Finished", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -483,6 +491,7 @@ namespace SDRSharp.ScannerMetrics
 
                     var appInfo = string.Format("Scanner Metrics © 2012-2014 Alex Morgan\n{0}\n{1}\n{2}", appInfoLines);
 
+                    _appInfo?.Dispose();
                     _appInfo = new ToolTip();
                     // The tooltip is shown for 5000 ms.
                     _appInfo.Show(appInfo, this, new Point(groupMetrics.Width, 20), 5000);
