@@ -235,18 +235,18 @@ namespace SDRSharp.ScannerMetrics
                         Common.Conn = Common.GetSqlConnection();
                     }
                     
-                    var cmd = new SQLiteCommand("insert into Data (Frequency,Start,End,Seconds) values (@frequency,@start,@end,@seconds)",
-                        Common.Conn);
+                    using (var cmd = new SQLiteCommand("insert into Data (Frequency,Start,End,Seconds) values (@frequency,@start,@end,@seconds)",
+                        Common.Conn))
+                    {
+                        cmd.Parameters.AddWithValue("@frequency", rec.Frequency);
+                        // The "s" format is sortable, so stored start and end text orders the same as
+                        // the times.
+                        cmd.Parameters.AddWithValue("@start", rec.ActivityStart.ToString("s"));
+                        cmd.Parameters.AddWithValue("@end", rec.ActivityEnd.ToString("s"));
+                        cmd.Parameters.AddWithValue("@seconds", Convert.ToDecimal((int)paTime.TotalSeconds + paTime.Milliseconds / 1000m));
 
-                    cmd.Parameters.AddWithValue("@frequency", rec.Frequency);
-                    // The "s" format is sortable, so stored start and end text orders the same as
-                    // the times.
-                    cmd.Parameters.AddWithValue("@start", rec.ActivityStart.ToString("s"));
-                    cmd.Parameters.AddWithValue("@end", rec.ActivityEnd.ToString("s"));
-                    cmd.Parameters.AddWithValue("@seconds", Convert.ToDecimal((int)paTime.TotalSeconds + paTime.Milliseconds / 1000m));
-
-                    cmd.ExecuteNonQuery();
-                    cmd.Dispose();
+                        cmd.ExecuteNonQuery();
+                    }
 
                     // The argument is ignored; each report stands for one inserted row.
                     worker.ReportProgress(0);
