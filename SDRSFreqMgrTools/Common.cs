@@ -23,8 +23,7 @@ namespace SDRSFreqMgrTools
 					// ExecuteScalar returns the first column of the first row, or null when there
 					// are no rows, which falls back to 1; a missing table or a non-numeric Rev
 					// throws and falls back to 1.
-					var i = Convert.ToInt32(cmd.ExecuteScalar() ?? 1);               
-					return i;
+					return Convert.ToInt32(cmd.ExecuteScalar() ?? 1);
 				}
 			}
 			catch (Exception)

@@ -115,7 +115,7 @@ namespace SDRSFreqMgrTools
 			if (dbVersion != 2)
 			{
 				_cn.Close();
-				MessageBox.Show(String.Format("The database is not at version 2."), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("The database is not at version 2.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 			
@@ -296,8 +296,7 @@ namespace SDRSFreqMgrTools
 			//	First try to retrieve the id of an existing group with the supplied name
 			SQLiteCommand cmd = new SQLiteCommand(SelectGroupQuery, _cn);
 			cmd.Parameters.AddWithValue("@groupName", groupName);
-			long groupId = 0;
-			groupId = Convert.ToInt32(cmd.ExecuteScalar());
+			long groupId = Convert.ToInt32(cmd.ExecuteScalar());
 			
 			if (groupId == 0)
 			{
