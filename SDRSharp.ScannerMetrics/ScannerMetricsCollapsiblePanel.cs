@@ -214,20 +214,20 @@ namespace SDRSharp.ScannerMetrics
             try
             {
                 var worker = sender as BackgroundWorker;
-                var stack = (Queue)e.Argument;
+                var activities = (Queue)e.Argument;
 
-                while (stack.Count > 0)
+                while (activities.Count > 0)
                 {
-                    var rec = (FrequencyActivityRecord)stack.Dequeue();
+                    var rec = (FrequencyActivityRecord)activities.Dequeue();
 
                     var tsDelay = TimeSpan.FromSeconds(rec.Delay);
                     // Active time is the burst length minus the delay in seconds, floored at zero.
                     // Example: 12.5 s between start and end with a 2 s delay gives 10.5 s.
-                    var paTime = rec.ActivityEnd.Subtract(rec.ActivityStart) - tsDelay;
+                    var activeTime = rec.ActivityEnd.Subtract(rec.ActivityStart) - tsDelay;
 
-                    if (paTime < new TimeSpan(0))
+                    if (activeTime < TimeSpan.Zero)
                     {
-                        paTime = new TimeSpan(0);
+                        activeTime = TimeSpan.Zero;
                     }                  
 
                     if (Common.Conn == null)
@@ -243,7 +243,7 @@ namespace SDRSharp.ScannerMetrics
                         // the times.
                         cmd.Parameters.AddWithValue("@start", rec.ActivityStart.ToString("s"));
                         cmd.Parameters.AddWithValue("@end", rec.ActivityEnd.ToString("s"));
-                        cmd.Parameters.AddWithValue("@seconds", Convert.ToDecimal((int)paTime.TotalSeconds + paTime.Milliseconds / 1000m));
+                        cmd.Parameters.AddWithValue("@seconds", (int)activeTime.TotalSeconds + activeTime.Milliseconds / 1000m);
 
                         cmd.ExecuteNonQuery();
                     }
